@@ -1,0 +1,41 @@
+using MobileApp.Model;
+using Newtonsoft.Json;
+using System.Net.Http;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace MobileApp.Views
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class SinglePoi : ContentPage
+    {
+        public SinglePoi()
+        {
+            InitializeComponent();
+            BindingContext = new ViewModels.SinglePoiViewModel();
+            // Started from the constructor without awaiting; the list fills in later, once the
+            // response arrives, and an exception here is not caught by the caller.
+            GetPoi();
+        }
+
+        public async void GetPoi()
+        {
+            string RefPoiId = App._RefPoiId;
+            HttpClient client = new HttpClient();
+            var returnArray = await client.GetAsync(Functions._DataAPI("OnePoi"));
+            var responseString = returnArray.Content.ReadAsStringAsync().Result;
+
+
+            var resultParse = new PoiModel();
+            // An empty body keeps the blank PoiModel, so the list shows whatever its default
+            // Records holds.
+            if (responseString != "")
+            {
+                resultParse = JsonConvert.DeserializeObject<PoiModel>(responseString);
+            }
+            // Each record becomes one card from the XAML item template.
+            SinglePoiView.ItemsSource = resultParse.Records;
+        }
+
+    }
+}
