@@ -14,7 +14,9 @@ namespace AgencySystem.Tests
             using (DefaultScreen screen = Agency.Start())
             {
                 Assert.Same(screen, DefaultScreen.StatusLabel.Owner.FindForm());
-                Assert.IsType<Label>(Agency.Current<Control>(screen));
+                Assert.Equal(Resources.CountriesHeading, screen.navigation.Items[0].Text);
+                screen.navigation.Items[0].PerformClick();
+                Assert.IsType<CountriesScreen>(Agency.Current<Control>(screen));
             }
         }
 

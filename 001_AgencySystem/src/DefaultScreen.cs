@@ -26,6 +26,8 @@ namespace AgencySystem
             Controls.Add(navigation);
             Controls.Add(statusStrip);
             MainMenuStrip = navigation;
+            AddNavigation(Resources.CountriesHeading, "Countries");
+            AddNavigation(Resources.DestinationsHeading, "Destinations");
             ShowPage("Home", 0, "");
         }
 
@@ -43,6 +45,20 @@ namespace AgencySystem
             Control screen;
             switch (page)
             {
+                case "Countries":
+                    screen = new CountriesScreen(ShowPage);
+                    break;
+                case "CountryAdd":
+                case "CountryEdit":
+                    screen = new CountryEditScreen(ShowPage, page == "CountryEdit", id, name);
+                    break;
+                case "Destinations":
+                    screen = new DestinationsScreen(ShowPage);
+                    break;
+                case "DestinationAdd":
+                case "DestinationEdit":
+                    screen = new DestinationEditScreen(ShowPage, id, name);
+                    break;
                 default:
                     screen = new Label { Text = Resources.homePageHeadingLabel, Font = new Font(Font.FontFamily, 16), TextAlign = ContentAlignment.MiddleCenter };
                     break;

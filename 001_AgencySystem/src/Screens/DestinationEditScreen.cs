@@ -1,0 +1,78 @@
+using System;
+using System.Windows.Forms;
+using AgencySystem.Properties;
+
+namespace AgencySystem
+{
+    /// <summary>
+    /// Adds a destination, or edits the one picked in the destinations list.
+    /// </summary>
+    public class DestinationEditScreen : DataMethods
+    {
+        private ShowPage showPage;
+        private int destinationId;
+        internal ComboBox countryBox = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
+        internal TextBox nameBox = new TextBox();
+        internal TextBox descriptionBox = new TextBox { Multiline = true, Height = 120 };
+        internal CheckBox recommendedBox = new CheckBox();
+        internal Button saveButton;
+
+        /// <summary>
+        /// destinationId 0 adds a new destination; any other id edits that one, whose description
+        /// and recommendation the destinations list left in the global fields.
+        /// </summary>
+        public DestinationEditScreen(ShowPage showPage, int destinationId, string destinationName)
+        {
+            this.showPage = showPage;
+            this.destinationId = destinationId;
+            TableLayoutPanel fields = ScreenLayout.NewFields();
+            fields.Controls.Add(new Label { Text = destinationId == 0 ? Resources.DestinationsAddHeading : Resources.DestinationsEditHeading, AutoSize = true });
+            fields.SetColumnSpan(fields.Controls[0], 2);
+            ScreenLayout.AddField(fields, Resources.DestinationEditNewCountryName, countryBox);
+            ScreenLayout.AddField(fields, Resources.DestinationsNewDestinationName, nameBox);
+            ScreenLayout.AddField(fields, Resources.DestinationsNewDestinationDescription, descriptionBox);
+            ScreenLayout.AddField(fields, Resources.RestaurantRecommendedCheckBox, recommendedBox);
+            FlowLayoutPanel buttons = ScreenLayout.NewButtons();
+            saveButton = ScreenLayout.AddButton(buttons, "Save", SaveButtonClick);
+            Controls.Add(fields);
+            Controls.Add(buttons);
+
+            countryBox.Items.AddRange(GenerateCountriesList().ToArray());
+            countryBox.SelectedIndex = 0;
+            if (destinationId != 0)
+            {
+                string countryPrefix = DestinationsLayout.GetCountryIdByDestinationId(destinationId) + "-";
+                for (int i = 1; i < countryBox.Items.Count; i++)
+                {
+                    if (countryBox.Items[i].ToString().StartsWith(countryPrefix))
+                    {
+                        countryBox.SelectedIndex = i;
+                    }
+                }
+                nameBox.Text = destinationName;
+                descriptionBox.Text = globalDestinationDescription;
+                recommendedBox.Checked = globalDestinationRecommended;
+            }
+        }
+
+        private void SaveButtonClick(object sender, EventArgs e)
+        {
+            if (!DestinationsValidatedFields(countryBox, nameBox))
+            {
+                return;
+            }
+            int countryId = int.Parse(countryBox.Text.Split('-')[0]);
+            int done = destinationId == 0
+                ? DestinationsLayout.AddDestination(nameBox.Text, descriptionBox.Text, recommendedBox.Checked, countryId)
+                : DestinationsLayout.EditDestination(destinationId, nameBox.Text, descriptionBox.Text, recommendedBox.Checked, countryId);
+            if (done > 0)
+            {
+                showPage("Destinations", 0, "");
+            }
+            else if (destinationId != 0)
+            {
+                DefaultScreen.StatusLabel.Text = DateTime.Now.ToString() + " - " + Resources.DestinationNotEdited;
+            }
+        }
+    }
+}
