@@ -28,6 +28,8 @@ namespace AgencySystem
             MainMenuStrip = navigation;
             AddNavigation(Resources.CountriesHeading, "Countries");
             AddNavigation(Resources.DestinationsHeading, "Destinations");
+            AddNavigation(Resources.RestaurantsHeading, "Restaurants");
+            AddNavigation(Resources.POIHeading, "POI");
             ShowPage("Home", 0, "");
         }
 
@@ -58,6 +60,20 @@ namespace AgencySystem
                 case "DestinationAdd":
                 case "DestinationEdit":
                     screen = new DestinationEditScreen(ShowPage, id, name);
+                    break;
+                case "Restaurants":
+                    screen = new RestaurantsScreen(ShowPage);
+                    break;
+                case "RestaurantAdd":
+                case "RestaurantEdit":
+                    screen = new RestaurantEditScreen(ShowPage, id, name);
+                    break;
+                case "POI":
+                    screen = new POIScreen(ShowPage);
+                    break;
+                case "POIAdd":
+                case "POIEdit":
+                    screen = new POIEditScreen(ShowPage, id, name);
                     break;
                 default:
                     screen = new Label { Text = Resources.homePageHeadingLabel, Font = new Font(Font.FontFamily, 16), TextAlign = ContentAlignment.MiddleCenter };

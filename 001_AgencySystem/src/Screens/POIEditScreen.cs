@@ -1,0 +1,92 @@
+using System;
+using System.Windows.Forms;
+using AgencySystem.Properties;
+
+namespace AgencySystem
+{
+    /// <summary>
+    /// Adds a point of interest, or edits the one picked in the POI list.
+    /// </summary>
+    public class POIEditScreen : DataMethods
+    {
+        private ShowPage showPage;
+        private int poiId;
+        internal ComboBox destinationBox = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
+        internal ComboBox typeBox = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
+        internal TextBox nameBox = new TextBox();
+        internal TextBox streetNameBox = new TextBox();
+        internal TextBox streetNumberBox = new TextBox();
+        internal TextBox postcodeBox = new TextBox();
+        internal TextBox latitudeBox = new TextBox();
+        internal TextBox longtitudeBox = new TextBox();
+        internal RichTextBox descriptionBox = new RichTextBox { Height = 100 };
+        internal Button saveButton;
+
+        /// <summary>
+        /// poiId 0 adds a new point of interest; any other id edits that one.
+        /// </summary>
+        public POIEditScreen(ShowPage showPage, int poiId, string poiName)
+        {
+            this.showPage = showPage;
+            this.poiId = poiId;
+            TableLayoutPanel fields = ScreenLayout.NewFields();
+            fields.Controls.Add(new Label { Text = poiId == 0 ? Resources.POIAddHeading : Resources.POIHeading, AutoSize = true });
+            fields.SetColumnSpan(fields.Controls[0], 2);
+            ScreenLayout.AddField(fields, Resources.POIAddDestination, destinationBox);
+            ScreenLayout.AddField(fields, Resources.POIAddPOIType, typeBox);
+            ScreenLayout.AddField(fields, Resources.POIAddName, nameBox);
+            ScreenLayout.AddField(fields, Resources.POIAddStreetName, streetNameBox);
+            ScreenLayout.AddField(fields, Resources.POIAddStreetNumber, streetNumberBox);
+            ScreenLayout.AddField(fields, Resources.POIAddPostcode, postcodeBox);
+            ScreenLayout.AddField(fields, Resources.POIAddMapLatitude, latitudeBox);
+            ScreenLayout.AddField(fields, Resources.POIAddMapLongtitude, longtitudeBox);
+            ScreenLayout.AddField(fields, Resources.POIAddDescription, descriptionBox);
+            FlowLayoutPanel buttons = ScreenLayout.NewButtons();
+            saveButton = ScreenLayout.AddButton(buttons, "Save", SaveButtonClick);
+            Controls.Add(fields);
+            Controls.Add(buttons);
+
+            destinationBox.Items.AddRange(GenerateDestinationsList().ToArray());
+            destinationBox.SelectedIndex = 0;
+            typeBox.Items.AddRange(GeneratePOIList().ToArray());
+            typeBox.SelectedIndex = 0;
+            POILayout.POI[] found = poiId == 0 ? null : POILayout.GetPOIFromDbById(poiId);
+            if (found != null && found.Length > 0)
+            {
+                POILayout.POI poi = found[0];
+                int picked = destinationBox.Items.IndexOf(poi.DestinationId + "-" + poi.DestinationName);
+                destinationBox.SelectedIndex = picked > 0 ? picked : 0;
+                picked = typeBox.Items.IndexOf(poi.POITypeId + "-" + poi.POITypeName);
+                typeBox.SelectedIndex = picked > 0 ? picked : 0;
+                nameBox.Text = poi.Name;
+                streetNameBox.Text = poi.Street;
+                streetNumberBox.Text = poi.StreetNumber;
+                postcodeBox.Text = poi.Postcode.ToString();
+                latitudeBox.Text = poi.Latitude.ToString();
+                longtitudeBox.Text = poi.Longtitude.ToString();
+                descriptionBox.Text = poi.Description;
+            }
+        }
+
+        private void SaveButtonClick(object sender, EventArgs e)
+        {
+            if (!POIValidatedFields(destinationBox, typeBox, nameBox, streetNameBox, streetNumberBox, postcodeBox, latitudeBox, longtitudeBox, descriptionBox))
+            {
+                return;
+            }
+            int destinationId = int.Parse(destinationBox.Text.Split('-')[0]);
+            int typeId = int.Parse(typeBox.Text.Split('-')[0]);
+            int done = poiId == 0
+                ? POILayout.AddPOI(destinationId, typeId, nameBox.Text, streetNameBox.Text, streetNumberBox.Text, postcodeBox.Text, latitudeBox.Text, longtitudeBox.Text, descriptionBox.Text)
+                : POILayout.EditPOI(poiId, destinationId, typeId, nameBox.Text, streetNameBox.Text, streetNumberBox.Text, postcodeBox.Text, latitudeBox.Text, longtitudeBox.Text, descriptionBox.Text);
+            if (done > 0)
+            {
+                showPage("POI", 0, "");
+            }
+            else if (poiId != 0)
+            {
+                DefaultScreen.StatusLabel.Text = DateTime.Now.ToString() + " - " + Resources.POINotEdited;
+            }
+        }
+    }
+}
