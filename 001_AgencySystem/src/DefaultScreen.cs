@@ -30,6 +30,8 @@ namespace AgencySystem
             AddNavigation(Resources.DestinationsHeading, "Destinations");
             AddNavigation(Resources.RestaurantsHeading, "Restaurants");
             AddNavigation(Resources.POIHeading, "POI");
+            AddNavigation("Our stores", "OurStores");
+            AddNavigation(Resources.TestingPageHeading, "Testing");
             ShowPage("Home", 0, "");
         }
 
@@ -74,6 +76,12 @@ namespace AgencySystem
                 case "POIAdd":
                 case "POIEdit":
                     screen = new POIEditScreen(ShowPage, id, name);
+                    break;
+                case "OurStores":
+                    screen = new OurStoresScreen();
+                    break;
+                case "Testing":
+                    screen = new TestingScreen();
                     break;
                 default:
                     screen = new Label { Text = Resources.homePageHeadingLabel, Font = new Font(Font.FontFamily, 16), TextAlign = ContentAlignment.MiddleCenter };
