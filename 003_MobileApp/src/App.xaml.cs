@@ -15,6 +15,10 @@ namespace MobileApp
         public static string _RefDestinationId { get; set; }
         public static string _RefRestaurantId { get; set; }
         public static string _RefPoiId { get; set; }
+        /// <summary>
+        /// Address of the travel guide API that Functions._DataAPI puts before each path.
+        /// </summary>
+        public static string _DataAPIAddress { get; set; } = "https://www.travelguide.example/website/api/";
         public App()
         {
             InitializeComponent();

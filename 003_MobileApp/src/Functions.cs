@@ -32,41 +32,41 @@ namespace MobileApp
                 case "OneCountry":
                     // The id is appended without URL encoding; a null id yields "read_one.php?Id="
                     // with no value.
-                    return "https://www.travelguide.example/website/api/country/read_one.php?Id=" + App._RefCountryId;
+                    return App._DataAPIAddress + "country/read_one.php?Id=" + App._RefCountryId;
 
                 case "AllCountries":
-                    return "https://www.travelguide.example/website/api/country/read.php";
+                    return App._DataAPIAddress + "country/read.php";
 
                 case "OneDestination":
-                    return "https://www.travelguide.example/website/api/destination/read_one.php?Id=" + App._RefDestinationId;
+                    return App._DataAPIAddress + "destination/read_one.php?Id=" + App._RefDestinationId;
 
                 case "AllDestinations":
-                    return "https://www.travelguide.example/website/api/destination/read.php";
+                    return App._DataAPIAddress + "destination/read.php";
 
                 case "AllDestinationsByCountryID":
                     // Destinations are filtered by the shared country id, so the filter follows
                     // whichever country was selected last.
-                    return "https://www.travelguide.example/website/api/destination/read_byCountryId.php?countryId=" + App._RefCountryId;
+                    return App._DataAPIAddress + "destination/read_byCountryId.php?countryId=" + App._RefCountryId;
 
                 case "OneRestaurant":
-                    return "https://www.travelguide.example/website/api/restaurant/read_one.php?Id=" + App._RefRestaurantId;
+                    return App._DataAPIAddress + "restaurant/read_one.php?Id=" + App._RefRestaurantId;
 
                 case "AllRestaurants":
-                    return "https://www.travelguide.example/website/api/restaurant/read.php";
+                    return App._DataAPIAddress + "restaurant/read.php";
 
                 case "AllRestaurantsByDestinationID":
                     // Restaurants and points of interest by destination both read the same
                     // _RefDestinationId.
-                    return "https://www.travelguide.example/website/api/restaurant/read_byDestinationId.php?destinationId=" + App._RefDestinationId;
+                    return App._DataAPIAddress + "restaurant/read_byDestinationId.php?destinationId=" + App._RefDestinationId;
 
                 case "OnePoi":
-                    return "https://www.travelguide.example/website/api/poi/read_one.php?Id=" + App._RefPoiId;
+                    return App._DataAPIAddress + "poi/read_one.php?Id=" + App._RefPoiId;
 
                 case "AllPois":
-                    return "https://www.travelguide.example/website/api/poi/read.php";
+                    return App._DataAPIAddress + "poi/read.php";
 
                 case "AllPoisByDestinationID":
-                    return "https://www.travelguide.example/website/api/poi/read_byDestinationId.php?destinationId=" + App._RefDestinationId;
+                    return App._DataAPIAddress + "poi/read_byDestinationId.php?destinationId=" + App._RefDestinationId;
 
                 default:
                     return "";
