@@ -15,8 +15,10 @@ count() {
     passed=$((passed + total - errors - fail)); failed=$((failed + errors + fail))
 }
 set +e
-xvfb-run -a mono "$(dotnet nuget locals global-packages -l | sed "s/^[^:]*: //")xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
-    001_AgencySystem/AgencySystem.Tests/bin/Debug/net48/AgencySystem.Tests.dll -nologo 2>/dev/null | tee .services/agency-tests.log
+packages=$(dotnet nuget locals global-packages -l | sed "s/^[^:]*: //")
+# The program's error reports (standard error) go to a log of their own.
+xvfb-run -a mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
+    001_AgencySystem/AgencySystem.Tests/bin/Debug/net48/AgencySystem.Tests.dll -nologo 2>.services/agency-tests.err | tee .services/agency-tests.log
 [ "${PIPESTATUS[0]}" = 0 ] || failed=$((failed + 1))
 count .services/agency-tests.log
 dotnet test 003_MobileApp/MobileApp.Tests --no-build -nologo | tee .services/mobile-tests.log
