@@ -54,7 +54,7 @@ namespace AgencySystem
                     break;
                 case "CountryAdd":
                 case "CountryEdit":
-                    screen = new CountryEditScreen(ShowPage, page == "CountryEdit", id, name);
+                    screen = new CountryEditScreen(ShowPage, page == "CountryEdit", id);
                     break;
                 case "Destinations":
                     screen = new DestinationsScreen(ShowPage);
@@ -68,14 +68,14 @@ namespace AgencySystem
                     break;
                 case "RestaurantAdd":
                 case "RestaurantEdit":
-                    screen = new RestaurantEditScreen(ShowPage, id, name);
+                    screen = new RestaurantEditScreen(ShowPage, id);
                     break;
                 case "POI":
                     screen = new POIScreen(ShowPage);
                     break;
                 case "POIAdd":
                 case "POIEdit":
-                    screen = new POIEditScreen(ShowPage, id, name);
+                    screen = new POIEditScreen(ShowPage, id);
                     break;
                 case "OurStores":
                     screen = new OurStoresScreen();

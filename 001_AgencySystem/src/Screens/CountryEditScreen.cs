@@ -17,7 +17,7 @@ namespace AgencySystem
         internal TextBox descriptionBox = new TextBox { Multiline = true, Height = 120 };
         internal Button saveButton;
 
-        public CountryEditScreen(ShowPage showPage, bool editing, int countryId, string countryName)
+        public CountryEditScreen(ShowPage showPage, bool editing, int countryId)
         {
             this.showPage = showPage;
             this.editing = editing;
@@ -27,10 +27,9 @@ namespace AgencySystem
             if (editing)
             {
                 ScreenLayout.AddField(fields, Resources.CountryEditCurrentCountryLabel, countryBox);
-                countryBox.Items.AddRange(GenerateCountriesList().ToArray());
                 countryBox.SelectedIndexChanged += CountryPicked;
-                int picked = countryBox.Items.IndexOf(countryId + "-" + countryName);
-                countryBox.SelectedIndex = picked > 0 ? picked : 0;
+                ScreenLayout.FillEntries(countryBox, GenerateCountriesList());
+                ScreenLayout.PickEntry(countryBox, countryId);
             }
             ScreenLayout.AddField(fields, editing ? Resources.CountryEditNewCountryName : Resources.DestinationsNewDestinationName, nameBox);
             ScreenLayout.AddField(fields, Resources.DestinationEditDescription, descriptionBox);
@@ -46,7 +45,7 @@ namespace AgencySystem
             if (entry != "-")
             {
                 nameBox.Text = entry.Substring(entry.IndexOf('-') + 1);
-                descriptionBox.Text = CountriesLayout.GetCountryDescription(int.Parse(entry.Split('-')[0]));
+                descriptionBox.Text = CountriesLayout.GetCountryDescription(ScreenLayout.EntryId(countryBox));
             }
         }
 
@@ -66,7 +65,7 @@ namespace AgencySystem
             }
             else if (editing)
             {
-                if (CountriesLayout.EditCountry(int.Parse(countryBox.Text.Split('-')[0]), nameBox.Text, descriptionBox.Text) > 0)
+                if (CountriesLayout.EditCountry(ScreenLayout.EntryId(countryBox), nameBox.Text, descriptionBox.Text) > 0)
                 {
                     showPage("Countries", 0, "");
                 }

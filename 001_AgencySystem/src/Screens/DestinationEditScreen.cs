@@ -37,18 +37,10 @@ namespace AgencySystem
             Controls.Add(fields);
             Controls.Add(buttons);
 
-            countryBox.Items.AddRange(GenerateCountriesList().ToArray());
-            countryBox.SelectedIndex = 0;
+            ScreenLayout.FillEntries(countryBox, GenerateCountriesList());
             if (destinationId != 0)
             {
-                string countryPrefix = DestinationsLayout.GetCountryIdByDestinationId(destinationId) + "-";
-                for (int i = 1; i < countryBox.Items.Count; i++)
-                {
-                    if (countryBox.Items[i].ToString().StartsWith(countryPrefix))
-                    {
-                        countryBox.SelectedIndex = i;
-                    }
-                }
+                ScreenLayout.PickEntry(countryBox, DestinationsLayout.GetCountryIdByDestinationId(destinationId));
                 nameBox.Text = destinationName;
                 descriptionBox.Text = globalDestinationDescription;
                 recommendedBox.Checked = globalDestinationRecommended;
@@ -61,7 +53,7 @@ namespace AgencySystem
             {
                 return;
             }
-            int countryId = int.Parse(countryBox.Text.Split('-')[0]);
+            int countryId = ScreenLayout.EntryId(countryBox);
             int done = destinationId == 0
                 ? DestinationsLayout.AddDestination(nameBox.Text, descriptionBox.Text, recommendedBox.Checked, countryId)
                 : DestinationsLayout.EditDestination(destinationId, nameBox.Text, descriptionBox.Text, recommendedBox.Checked, countryId);

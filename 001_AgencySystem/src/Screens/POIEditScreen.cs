@@ -25,7 +25,7 @@ namespace AgencySystem
         /// <summary>
         /// poiId 0 adds a new point of interest; any other id edits that one.
         /// </summary>
-        public POIEditScreen(ShowPage showPage, int poiId, string poiName)
+        public POIEditScreen(ShowPage showPage, int poiId)
         {
             this.showPage = showPage;
             this.poiId = poiId;
@@ -46,18 +46,14 @@ namespace AgencySystem
             Controls.Add(fields);
             Controls.Add(buttons);
 
-            destinationBox.Items.AddRange(GenerateDestinationsList().ToArray());
-            destinationBox.SelectedIndex = 0;
-            typeBox.Items.AddRange(GeneratePOIList().ToArray());
-            typeBox.SelectedIndex = 0;
+            ScreenLayout.FillEntries(destinationBox, GenerateDestinationsList());
+            ScreenLayout.FillEntries(typeBox, GeneratePOIList());
             POILayout.POI[] found = poiId == 0 ? null : POILayout.GetPOIFromDbById(poiId);
             if (found != null && found.Length > 0)
             {
                 POILayout.POI poi = found[0];
-                int picked = destinationBox.Items.IndexOf(poi.DestinationId + "-" + poi.DestinationName);
-                destinationBox.SelectedIndex = picked > 0 ? picked : 0;
-                picked = typeBox.Items.IndexOf(poi.POITypeId + "-" + poi.POITypeName);
-                typeBox.SelectedIndex = picked > 0 ? picked : 0;
+                ScreenLayout.PickEntry(destinationBox, poi.DestinationId);
+                ScreenLayout.PickEntry(typeBox, poi.POITypeId);
                 nameBox.Text = poi.Name;
                 streetNameBox.Text = poi.Street;
                 streetNumberBox.Text = poi.StreetNumber;
@@ -74,8 +70,8 @@ namespace AgencySystem
             {
                 return;
             }
-            int destinationId = int.Parse(destinationBox.Text.Split('-')[0]);
-            int typeId = int.Parse(typeBox.Text.Split('-')[0]);
+            int destinationId = ScreenLayout.EntryId(destinationBox);
+            int typeId = ScreenLayout.EntryId(typeBox);
             int done = poiId == 0
                 ? POILayout.AddPOI(destinationId, typeId, nameBox.Text, streetNameBox.Text, streetNumberBox.Text, postcodeBox.Text, latitudeBox.Text, longtitudeBox.Text, descriptionBox.Text)
                 : POILayout.EditPOI(poiId, destinationId, typeId, nameBox.Text, streetNameBox.Text, streetNumberBox.Text, postcodeBox.Text, latitudeBox.Text, longtitudeBox.Text, descriptionBox.Text);

@@ -29,7 +29,7 @@ namespace AgencySystem
         /// <summary>
         /// restaurantId 0 adds a new restaurant; any other id edits that one.
         /// </summary>
-        public RestaurantEditScreen(ShowPage showPage, int restaurantId, string restaurantName)
+        public RestaurantEditScreen(ShowPage showPage, int restaurantId)
         {
             this.showPage = showPage;
             this.restaurantId = restaurantId;
@@ -52,14 +52,12 @@ namespace AgencySystem
             Controls.Add(fields);
             Controls.Add(buttons);
 
-            destinationBox.Items.AddRange(GenerateDestinationsList().ToArray());
-            destinationBox.SelectedIndex = 0;
+            ScreenLayout.FillEntries(destinationBox, GenerateDestinationsList());
             RestaurantsLayout.Restaurants[] found = restaurantId == 0 ? null : RestaurantsLayout.GetRestaurantFromDbById(restaurantId);
             if (found != null && found.Length > 0)
             {
                 RestaurantsLayout.Restaurants restaurant = found[0];
-                int picked = destinationBox.Items.IndexOf(restaurant.DestinationId + "-" + restaurant.DestinationName);
-                destinationBox.SelectedIndex = picked > 0 ? picked : 0;
+                ScreenLayout.PickEntry(destinationBox, restaurant.DestinationId);
                 nameBox.Text = restaurant.Name;
                 streetNameBox.Text = restaurant.Street;
                 streetNumberBox.Text = restaurant.StreetNumber;
@@ -102,7 +100,7 @@ namespace AgencySystem
                     return;
                 }
             }
-            int destinationId = int.Parse(destinationBox.Text.Split('-')[0]);
+            int destinationId = ScreenLayout.EntryId(destinationBox);
             int done = restaurantId == 0
                 ? RestaurantsLayout.AddRestaurant(destinationId, nameBox.Text, streetNameBox.Text, streetNumberBox.Text, postcodeBox.Text, latitudeBox.Text, longtitudeBox.Text, descriptionBox.Text, imageURL, recommendedBox.Checked)
                 : RestaurantsLayout.EditRestaurant(restaurantId, destinationId, nameBox.Text, streetNameBox.Text, streetNumberBox.Text, postcodeBox.Text, latitudeBox.Text, longtitudeBox.Text, descriptionBox.Text, imageURL, recommendedBox.Checked);

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace AgencySystem
@@ -25,6 +27,36 @@ namespace AgencySystem
         public static void AddRow(ListView list, int id, params string[] cells)
         {
             list.Items.Add(new ListViewItem(cells) { Tag = id });
+        }
+
+        /// <summary>
+        /// Fills a box with one of DataMethods' Generate lists ("-" first, then "Id-Name" entries),
+        /// with "-" picked.
+        /// </summary>
+        public static void FillEntries(ComboBox box, List<string> entries)
+        {
+            box.Items.AddRange(entries.ToArray());
+            box.SelectedIndex = 0;
+        }
+
+        /// <summary>
+        /// Picks the "Id-Name" entry for id; the pick stays as it is when none has that id.
+        /// </summary>
+        public static void PickEntry(ComboBox box, int id)
+        {
+            int picked = box.Items.Cast<string>().ToList().FindIndex(entry => entry.StartsWith(id + "-"));
+            if (picked > 0)
+            {
+                box.SelectedIndex = picked;
+            }
+        }
+
+        /// <summary>
+        /// The id before the first dash of the picked "Id-Name" entry.
+        /// </summary>
+        public static int EntryId(ComboBox box)
+        {
+            return int.Parse(box.Text.Split('-')[0]);
         }
 
         public static TableLayoutPanel NewFields()
