@@ -141,6 +141,7 @@ namespace MobileHost
                     return;
                 }
                 Page page = CurrentPage(app);
+                List<Button> buttons = Buttons(page);
                 if (input == "b")
                 {
                     page.Navigation.PopAsync();
@@ -149,9 +150,9 @@ namespace MobileHost
                 {
                     TapMenu(app, entry - 1);
                 }
-                else if (int.TryParse(input, out int number) && number >= 1 && number <= Buttons(page).Count)
+                else if (int.TryParse(input, out int number) && number >= 1 && number <= buttons.Count)
                 {
-                    Tap(app, Buttons(page)[number - 1]);
+                    Tap(app, buttons[number - 1]);
                 }
             }
         }
