@@ -30,7 +30,7 @@ namespace AgencySystem.Tests
                 add.saveButton.PerformClick();
                 Assert.EndsWith(Resources.POILongtitudeNull, DefaultScreen.StatusLabel.Text);
 
-                add.longtitudeBox.Text = "14.40";
+                add.longtitudeBox.Text = "-8.61";
                 add.descriptionBox.Text = "Royal seat";
                 add.saveButton.PerformClick();
                 Assert.EndsWith(Resources.POIAddedSuccessfully, DefaultScreen.StatusLabel.Text);
@@ -38,6 +38,8 @@ namespace AgencySystem.Tests
                 Agency.Pick(list.poiList, name);
                 Assert.Contains("Hill 1, 11900", list.detailsBox.Text);
                 Assert.Contains("Royal seat", list.detailsBox.Text);
+                Assert.Contains("50.09, -8.61", list.detailsBox.Text);
+                Assert.Equal(-8.61, Convert.ToDouble(Agency.Scalar("SELECT Longtitude FROM POI WHERE Name=@p0", name)));
             }
         }
 

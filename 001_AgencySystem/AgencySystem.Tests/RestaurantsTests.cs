@@ -132,8 +132,10 @@ namespace AgencySystem.Tests
                 string name = Agency.Unique("Bistro");
                 Fill(add, destinationId + "-" + town, name);
                 add.latitudeBox.Text = "50.25 N";
+                add.longtitudeBox.Text = "-8.61";
                 add.saveButton.PerformClick();
                 Assert.Equal(50.25, Convert.ToDouble(Agency.Scalar("SELECT Latitude FROM restaurants WHERE Name=@p0", name)));
+                Assert.Equal(-8.61, Convert.ToDouble(Agency.Scalar("SELECT Longtitude FROM restaurants WHERE Name=@p0", name)));
             }
         }
 

@@ -249,10 +249,10 @@ namespace AgencySystem
             }
             else
             {
-                // Only digits, commas and dots survive, so "41.9 N" becomes "41.9"; any other
-                // character, including letters, spaces and signs, is dropped.
-                POILatitude.Text = Regex.Replace(POILatitude.Text, @"[^0-9,.]", "");
-                POILongtitude.Text = Regex.Replace(POILongtitude.Text, @"[^0-9,.]", "");
+                // Only digits, commas, dots and minus signs survive, so "41.9 N" becomes "41.9"
+                // and "-8.61" stays "-8.61"; letters, spaces and any other character are dropped.
+                POILatitude.Text = Regex.Replace(POILatitude.Text, @"[^0-9,.-]", "");
+                POILongtitude.Text = Regex.Replace(POILongtitude.Text, @"[^0-9,.-]", "");
                 // Double.TryParse follows the current culture. If the dotted form fails, dots are
                 // swapped for commas so "41.9" becomes "41,9" for a comma-decimal culture. The
                 // text is not parsed again, and the method returns true either way.
@@ -344,10 +344,10 @@ namespace AgencySystem
             }
             else
             {
-                // Only digits, commas and dots survive, so "12.5 E" becomes "12.5"; letters,
-                // spaces and signs are all dropped.
-                restaurantLatitude.Text = Regex.Replace(restaurantLatitude.Text, @"[^0-9,.]", "");
-                restaurantLongtitude.Text = Regex.Replace(restaurantLongtitude.Text, @"[^0-9,.]", "");
+                // Only digits, commas, dots and minus signs survive, so "12.5 E" becomes "12.5"
+                // and "-8.61" stays "-8.61"; letters, spaces and other characters are dropped.
+                restaurantLatitude.Text = Regex.Replace(restaurantLatitude.Text, @"[^0-9,.-]", "");
+                restaurantLongtitude.Text = Regex.Replace(restaurantLongtitude.Text, @"[^0-9,.-]", "");
                 double lat;
                 double lon;
                 // When parsing fails under the current culture, dots become commas, so "12.5" is
