@@ -21,9 +21,7 @@ namespace AgencySystem
         {
             this.showPage = showPage;
             this.editing = editing;
-            TableLayoutPanel fields = ScreenLayout.NewFields();
-            fields.Controls.Add(new Label { Text = editing ? Resources.CountriesEditHeading : Resources.CountriesAddHeading, AutoSize = true });
-            fields.SetColumnSpan(fields.Controls[0], 2);
+            TableLayoutPanel fields = ScreenLayout.NewFields(editing ? Resources.CountriesEditHeading : Resources.CountriesAddHeading);
             if (editing)
             {
                 ScreenLayout.AddField(fields, Resources.CountryEditCurrentCountryLabel, countryBox);

@@ -25,9 +25,7 @@ namespace AgencySystem
         {
             this.showPage = showPage;
             this.destinationId = destinationId;
-            TableLayoutPanel fields = ScreenLayout.NewFields();
-            fields.Controls.Add(new Label { Text = destinationId == 0 ? Resources.DestinationsAddHeading : Resources.DestinationsEditHeading, AutoSize = true });
-            fields.SetColumnSpan(fields.Controls[0], 2);
+            TableLayoutPanel fields = ScreenLayout.NewFields(destinationId == 0 ? Resources.DestinationsAddHeading : Resources.DestinationsEditHeading);
             ScreenLayout.AddField(fields, Resources.DestinationEditNewCountryName, countryBox);
             ScreenLayout.AddField(fields, Resources.DestinationsNewDestinationName, nameBox);
             ScreenLayout.AddField(fields, Resources.DestinationsNewDestinationDescription, descriptionBox);

@@ -29,9 +29,7 @@ namespace AgencySystem
         {
             this.showPage = showPage;
             this.poiId = poiId;
-            TableLayoutPanel fields = ScreenLayout.NewFields();
-            fields.Controls.Add(new Label { Text = poiId == 0 ? Resources.POIAddHeading : Resources.POIHeading, AutoSize = true });
-            fields.SetColumnSpan(fields.Controls[0], 2);
+            TableLayoutPanel fields = ScreenLayout.NewFields(poiId == 0 ? Resources.POIAddHeading : Resources.POIHeading);
             ScreenLayout.AddField(fields, Resources.POIAddDestination, destinationBox);
             ScreenLayout.AddField(fields, Resources.POIAddPOIType, typeBox);
             ScreenLayout.AddField(fields, Resources.POIAddName, nameBox);

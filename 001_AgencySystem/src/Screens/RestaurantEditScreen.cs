@@ -33,9 +33,7 @@ namespace AgencySystem
         {
             this.showPage = showPage;
             this.restaurantId = restaurantId;
-            TableLayoutPanel fields = ScreenLayout.NewFields();
-            fields.Controls.Add(new Label { Text = restaurantId == 0 ? Resources.RestaurantsAddHeading : Resources.RestaurantEditHeading, AutoSize = true });
-            fields.SetColumnSpan(fields.Controls[0], 2);
+            TableLayoutPanel fields = ScreenLayout.NewFields(restaurantId == 0 ? Resources.RestaurantsAddHeading : Resources.RestaurantEditHeading);
             ScreenLayout.AddField(fields, Resources.RestaurantAddDestination, destinationBox);
             ScreenLayout.AddField(fields, Resources.RestaurantAddName, nameBox);
             ScreenLayout.AddField(fields, Resources.RestaurantAddStreetName, streetNameBox);

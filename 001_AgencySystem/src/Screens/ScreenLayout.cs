@@ -59,9 +59,18 @@ namespace AgencySystem
             return int.Parse(box.Text.Split('-')[0]);
         }
 
-        public static TableLayoutPanel NewFields()
+        /// <summary>
+        /// A two-column panel for labelled fields; a heading, when given, spans both columns.
+        /// </summary>
+        public static TableLayoutPanel NewFields(string heading = null)
         {
-            return new TableLayoutPanel { ColumnCount = 2, Dock = DockStyle.Top, AutoSize = true };
+            TableLayoutPanel fields = new TableLayoutPanel { ColumnCount = 2, Dock = DockStyle.Top, AutoSize = true };
+            if (heading != null)
+            {
+                fields.Controls.Add(new Label { Text = heading, AutoSize = true });
+                fields.SetColumnSpan(fields.Controls[0], 2);
+            }
+            return fields;
         }
 
         public static T AddField<T>(TableLayoutPanel fields, string label, T control) where T : Control

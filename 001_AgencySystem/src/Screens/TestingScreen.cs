@@ -17,9 +17,7 @@ namespace AgencySystem
 
         public TestingScreen()
         {
-            TableLayoutPanel fields = ScreenLayout.NewFields();
-            fields.Controls.Add(new Label { Text = Resources.TestingPageHeading, AutoSize = true });
-            fields.SetColumnSpan(fields.Controls[0], 2);
+            TableLayoutPanel fields = ScreenLayout.NewFields(Resources.TestingPageHeading);
             ScreenLayout.AddField(fields, "Test data without database", testDataBox);
             FlowLayoutPanel buttons = ScreenLayout.NewButtons();
             buttons.Dock = DockStyle.Top;
