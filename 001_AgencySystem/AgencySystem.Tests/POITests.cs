@@ -46,6 +46,8 @@ namespace AgencySystem.Tests
         [Fact]
         public void EditSavesTheChangedPOI()
         {
+            // Ids above 32767 are listed and edited like any other.
+            Agency.Scalar("ALTER TABLE POI AUTO_INCREMENT=40000");
             string name = Agency.Unique("Castle");
             int id = Agency.AddPOI(Agency.AddDestination(Agency.AddCountry(Agency.Unique("Land")), Agency.Unique("Town")), name);
             using (DefaultScreen screen = Agency.Start())

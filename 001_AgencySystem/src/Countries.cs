@@ -38,7 +38,7 @@ namespace AgencySystem
                     {
                         Countriesw.Add(new Countries
                         {
-                            Id = Convert.ToInt16(rdr["Id"]),
+                            Id = Convert.ToInt32(rdr["Id"]),
                             Name = rdr["Name"].ToString()
                         });
                     }
@@ -76,7 +76,7 @@ namespace AgencySystem
                 MySqlDataReader rdr = cmd.ExecuteReader();
                 while (rdr.Read())
                 {
-                    Country = ((string)rdr["Description"]);
+                    Country = rdr["Description"].ToString();
                 }
             }
             catch (Exception ex)

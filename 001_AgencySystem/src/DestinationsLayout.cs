@@ -42,10 +42,10 @@ namespace AgencySystem
                     {
                         Destinations.Add(new Destinations
                         {
-                            Id = Convert.ToInt16(rdr["DestID"]),
+                            Id = Convert.ToInt32(rdr["DestID"]),
                             Name = rdr["DestName"].ToString(),
                             CountryName = rdr["CounName"].ToString(),
-                            CountryId = Convert.ToInt16(rdr["CounID"])
+                            CountryId = Convert.ToInt32(rdr["CounID"])
                         });
                     }
                     Destination = Destinations.ToArray();
@@ -271,7 +271,7 @@ namespace AgencySystem
                 {
                     while (rdr.Read())
                     {
-                        TotalStores = Convert.ToInt16(rdr["countryId"]);
+                        TotalStores = Convert.ToInt32(rdr["countryId"]);
                     }
                 }
             }

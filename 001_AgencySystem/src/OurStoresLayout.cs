@@ -40,7 +40,7 @@ namespace AgencySystem
                     {
                         OurStores.Add(new OurStores// Adding data to List
                         {
-                            Id = Convert.ToInt16(rdr["Id"]),
+                            Id = Convert.ToInt32(rdr["Id"]),
                             Name = rdr["Name"].ToString(),
                             StreetName = rdr["StreetName"].ToString(),
                             StreetNumber = Convert.ToInt16(rdr["StreetNumber"]),

@@ -39,17 +39,15 @@ namespace AgencySystem
                     List<POILayout.POI> POIs = new List<POI>();
                     while (reader.Read())
                     {
-                        // Ids go through Convert.ToInt16, so an id above 32767 throws
-                        // OverflowException and the whole list is lost, not just that row. A NULL
-                        // Postcode, Latitude or Longtitude also throws, since Convert cannot turn
-                        // DBNull into a number.
+                        // A NULL Postcode, Latitude or Longtitude throws, since Convert cannot
+                        // turn DBNull into a number, and the whole list is lost, not just that row.
                         POIs.Add(new POI
                         {
-                            Id = Convert.ToInt16(reader["Id"]),
+                            Id = Convert.ToInt32(reader["Id"]),
                             CountryName = reader["CountName"].ToString(),
-                            DestinationId = Convert.ToInt16(reader["DescId"]),
+                            DestinationId = Convert.ToInt32(reader["DescId"]),
                             DestinationName = reader["DescName"].ToString(),
-                            POITypeId = Convert.ToInt16(reader["typeId"]),
+                            POITypeId = Convert.ToInt32(reader["typeId"]),
                             POITypeName = reader["TypeName"].ToString(),
                             Name = reader["Name"].ToString(),
                             Description = reader["Description"].ToString(),
@@ -107,7 +105,7 @@ namespace AgencySystem
                     {
                         POIsTypes.Add(new POITypes
                         {
-                            Id = Convert.ToInt16(reader["Id"]),
+                            Id = Convert.ToInt32(reader["Id"]),
                             Name = reader["Name"].ToString(),
                         });
                     }
@@ -157,11 +155,11 @@ namespace AgencySystem
                     {
                         POIs.Add(new POI
                         {
-                            Id = Convert.ToInt16(reader["Id"]),
+                            Id = Convert.ToInt32(reader["Id"]),
                             CountryName = "",
-                            DestinationId = Convert.ToInt16(reader["DescId"]),
+                            DestinationId = Convert.ToInt32(reader["DescId"]),
                             DestinationName = reader["DescName"].ToString(),
-                            POITypeId = Convert.ToInt16(reader["typeId"]),
+                            POITypeId = Convert.ToInt32(reader["typeId"]),
                             POITypeName = reader["TypeName"].ToString(),
                             Name = reader["Name"].ToString(),
                             Description = reader["Description"].ToString(),

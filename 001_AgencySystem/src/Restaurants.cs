@@ -33,14 +33,13 @@ namespace AgencySystem
                     List<RestaurantsLayout.Restaurants> Restaurants = new List<Restaurants>();
                     while (reader.Read())
                     {
-                        // Convert.ToInt16 on Id and DescId throws above 32767, dropping the whole
-                        // list. A NULL imageURL becomes an empty string through Convert.ToString,
-                        // but a NULL Postcode, coordinate or Recommended throws.
+                        // A NULL imageURL becomes an empty string through Convert.ToString, but a
+                        // NULL Postcode, coordinate or Recommended throws, dropping the whole list.
                         Restaurants.Add(new Restaurants
                         {
-                            Id = Convert.ToInt16(reader["Id"]),
+                            Id = Convert.ToInt32(reader["Id"]),
                             CountryName = reader["CountName"].ToString(),
-                            DestinationId = Convert.ToInt16(reader["DescId"]),
+                            DestinationId = Convert.ToInt32(reader["DescId"]),
                             DestinationName = reader["DescName"].ToString(),
                             Name = reader["Name"].ToString(),
                             Description = reader["Description"].ToString(),
@@ -98,9 +97,9 @@ namespace AgencySystem
                     {
                         Restaurants.Add(new Restaurants
                         {
-                            Id = Convert.ToInt16(reader["Id"]),
+                            Id = Convert.ToInt32(reader["Id"]),
                             CountryName = "",
-                            DestinationId = Convert.ToInt16(reader["DescId"]),
+                            DestinationId = Convert.ToInt32(reader["DescId"]),
                             DestinationName = reader["DescName"].ToString(),
                             Name = reader["Name"].ToString(),
                             Description = reader["Description"].ToString(),
