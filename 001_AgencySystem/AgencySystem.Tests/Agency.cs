@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using Xunit;
@@ -39,6 +41,24 @@ namespace AgencySystem.Tests
         public static void Pick(ListView list, string text)
         {
             list.Items.Cast<ListViewItem>().Single(item => item.Text == text).Selected = true;
+        }
+
+        /// <summary>
+        /// Runs the action as on a machine whose locale is the named one (de-DE: decimal comma,
+        /// dot as thousands separator).
+        /// </summary>
+        public static void InCulture(string name, Action action)
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo(name);
+            try
+            {
+                action();
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         public static string Unique(string name)

@@ -31,8 +31,13 @@ namespace AgencySystem.Tests
                 Assert.EndsWith(Resources.POILongtitudeNull, DefaultScreen.StatusLabel.Text);
 
                 add.longtitudeBox.Text = "-8.61";
+                add.latitudeBox.Text = "N";
                 add.descriptionBox.Text = "Royal seat";
                 add.saveButton.PerformClick();
+                Assert.EndsWith(Resources.POILatitudeNull, DefaultScreen.StatusLabel.Text);
+
+                add.latitudeBox.Text = "50.09";
+                Agency.InCulture("de-DE", add.saveButton.PerformClick);
                 Assert.EndsWith(Resources.POIAddedSuccessfully, DefaultScreen.StatusLabel.Text);
                 POIScreen list = Agency.Current<POIScreen>(screen);
                 Agency.Pick(list.poiList, name);

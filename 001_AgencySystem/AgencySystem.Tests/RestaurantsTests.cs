@@ -74,9 +74,11 @@ namespace AgencySystem.Tests
                 RestaurantEditScreen edit = Agency.Current<RestaurantEditScreen>(screen);
                 Assert.Equal("Main", edit.streetNameBox.Text);
                 edit.nameBox.Text = name + "New";
-                edit.saveButton.PerformClick();
+                edit.latitudeBox.Text = "50.25";
+                Agency.InCulture("de-DE", edit.saveButton.PerformClick);
                 Assert.EndsWith(Resources.RestaurantEditedSuccessfully, DefaultScreen.StatusLabel.Text);
                 Assert.Equal("restaurants/kept.png", Agency.Scalar("SELECT imageURL FROM restaurants WHERE Id=@p0 AND Name=@p1", id, name + "New"));
+                Assert.Equal(50.25, Convert.ToDouble(Agency.Scalar("SELECT Latitude FROM restaurants WHERE Id=@p0", id)));
 
                 edit = Agency.Open<RestaurantEditScreen>(screen, "RestaurantEdit", id, name + "New");
                 edit.imagePathBox.Text = MakeImage(12);
@@ -131,9 +133,14 @@ namespace AgencySystem.Tests
 
                 string name = Agency.Unique("Bistro");
                 Fill(add, destinationId + "-" + town, name);
+                add.longtitudeBox.Text = "E";
+                add.saveButton.PerformClick();
+                Assert.EndsWith(Resources.RestaurantLongtitudeNull, DefaultScreen.StatusLabel.Text);
+                Assert.Equal(Color.FromArgb(255, 232, 232).ToArgb(), add.longtitudeBox.BackColor.ToArgb());
+
                 add.latitudeBox.Text = "50.25 N";
                 add.longtitudeBox.Text = "-8.61";
-                add.saveButton.PerformClick();
+                Agency.InCulture("de-DE", add.saveButton.PerformClick);
                 Assert.Equal(50.25, Convert.ToDouble(Agency.Scalar("SELECT Latitude FROM restaurants WHERE Name=@p0", name)));
                 Assert.Equal(-8.61, Convert.ToDouble(Agency.Scalar("SELECT Longtitude FROM restaurants WHERE Name=@p0", name)));
             }

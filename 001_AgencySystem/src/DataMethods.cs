@@ -254,12 +254,18 @@ namespace AgencySystem
                 POILatitude.Text = Regex.Replace(POILatitude.Text, @"[^0-9,.-]", "");
                 POILongtitude.Text = Regex.Replace(POILongtitude.Text, @"[^0-9,.-]", "");
                 // Double.TryParse follows the current culture. If the dotted form fails, dots are
-                // swapped for commas so "41.9" becomes "41,9" for a comma-decimal culture. The
-                // text is not parsed again, and the method returns true either way.
+                // swapped for commas so "41.9" becomes "41,9" for a comma-decimal culture, and the
+                // text is parsed again. A box that still fails, such as one left empty, is refused.
                 bool isValidLat = Double.TryParse(POILatitude.Text, out lat);
-                if (!isValidLat) { string tempString = POILatitude.Text; tempString = tempString.Replace(".", ","); POILatitude.Text = tempString; }
+                if (!isValidLat) { string tempString = POILatitude.Text; tempString = tempString.Replace(".", ","); POILatitude.Text = tempString; isValidLat = Double.TryParse(POILatitude.Text, out lat); }
                 bool isValidLon = Double.TryParse(POILongtitude.Text, out lon);
-                if (!isValidLon) { string tempString = POILongtitude.Text; tempString = tempString.Replace(".", ","); POILongtitude.Text = tempString; }
+                if (!isValidLon) { string tempString = POILongtitude.Text; tempString = tempString.Replace(".", ","); POILongtitude.Text = tempString; isValidLon = Double.TryParse(POILongtitude.Text, out lon); }
+                if (!isValidLat || !isValidLon)
+                {
+                    (isValidLat ? POILongtitude : POILatitude).BackColor = Color.FromArgb(255, 232, 232);
+                    DefaultScreen.StatusLabel.Text = DateTime.Now.ToString() + " - " + (isValidLat ? Resources.POILongtitudeNull : Resources.POILatitudeNull);
+                    return false;
+                }
 
                 return true;
             }
@@ -351,12 +357,18 @@ namespace AgencySystem
                 double lat;
                 double lon;
                 // When parsing fails under the current culture, dots become commas, so "12.5" is
-                // rewritten as "12,5" in the box itself. The result is not checked again before
-                // returning true.
+                // rewritten as "12,5" in the box itself, and the box is parsed again. A box that
+                // still fails, such as one left empty, is refused.
                 bool isValidLat = Double.TryParse(restaurantLatitude.Text, out lat);
-                if (!isValidLat) { string tempString = restaurantLatitude.Text; tempString = tempString.Replace(".", ","); restaurantLatitude.Text = tempString; }
+                if (!isValidLat) { string tempString = restaurantLatitude.Text; tempString = tempString.Replace(".", ","); restaurantLatitude.Text = tempString; isValidLat = Double.TryParse(restaurantLatitude.Text, out lat); }
                 bool isValidLon = Double.TryParse(restaurantLongtitude.Text, out lon);
-                if (!isValidLon) { string tempString = restaurantLongtitude.Text; tempString = tempString.Replace(".", ","); restaurantLongtitude.Text = tempString; }
+                if (!isValidLon) { string tempString = restaurantLongtitude.Text; tempString = tempString.Replace(".", ","); restaurantLongtitude.Text = tempString; isValidLon = Double.TryParse(restaurantLongtitude.Text, out lon); }
+                if (!isValidLat || !isValidLon)
+                {
+                    (isValidLat ? restaurantLongtitude : restaurantLatitude).BackColor = Color.FromArgb(255, 232, 232);
+                    DefaultScreen.StatusLabel.Text = DateTime.Now.ToString() + " - " + (isValidLat ? Resources.RestaurantLongtitudeNull : Resources.RestaurantLatitudeNull);
+                    return false;
+                }
 
                 return true;
             }

@@ -1,6 +1,7 @@
 using MySql.Data.MySqlClient;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace AgencySystem
 {
@@ -251,8 +252,8 @@ namespace AgencySystem
                 command.Parameters.AddWithValue("@Street", POItreetName);
                 command.Parameters.AddWithValue("@StreetNumber", POItreetNumber);
                 command.Parameters.AddWithValue("@Postcode", POIPostcode);
-                command.Parameters.AddWithValue("@Latitude", Convert.ToDouble(POILatitude));
-                command.Parameters.AddWithValue("@Longtitude", Convert.ToDouble(POILongtitude));
+                command.Parameters.AddWithValue("@Latitude", Convert.ToDouble(POILatitude.Replace(",", "."), CultureInfo.InvariantCulture));
+                command.Parameters.AddWithValue("@Longtitude", Convert.ToDouble(POILongtitude.Replace(",", "."), CultureInfo.InvariantCulture));
 
                 result=command.ExecuteNonQuery();
 
@@ -309,10 +310,10 @@ namespace AgencySystem
                 command.Parameters.AddWithValue("@Street", POItreetName);
                 command.Parameters.AddWithValue("@StreetNumber", POItreetNumber);
                 command.Parameters.AddWithValue("@Postcode", POIPostcode);
-                // Same culture-dependent parsing as in AddPOI; a bad value aborts the whole
-                // update.
-                command.Parameters.AddWithValue("@Latitude", Convert.ToDouble(POILatitude));
-                command.Parameters.AddWithValue("@Longtitude", Convert.ToDouble(POILongtitude));
+                // As in AddPOI, a dot or a comma is the decimal separator whatever the locale; a
+                // bad value aborts the whole update.
+                command.Parameters.AddWithValue("@Latitude", Convert.ToDouble(POILatitude.Replace(",", "."), CultureInfo.InvariantCulture));
+                command.Parameters.AddWithValue("@Longtitude", Convert.ToDouble(POILongtitude.Replace(",", "."), CultureInfo.InvariantCulture));
 
                 result=command.ExecuteNonQuery();
 
