@@ -65,9 +65,12 @@ namespace AgencySystem
                 stream.Read(buffer, 0, buffer.Length);
                 stream.Close();
 
-                Stream reqStream = request.GetRequestStream();
-                reqStream.Write(buffer, 0, buffer.Length);
-                reqStream.Close();
+                using (Stream reqStream = request.GetRequestStream())
+                {
+                    reqStream.Write(buffer, 0, buffer.Length);
+                    reqStream.Close();
+                }
+                request.GetResponse().Close();
 
             }
             catch (Exception ex)
@@ -128,7 +131,13 @@ namespace AgencySystem
             MemoryStream mStream = new MemoryStream();
             byte[] pData = blob;
             mStream.Write(pData, 0, Convert.ToInt32(pData.Length));
-            Bitmap bm = new Bitmap(mStream, false);
+            // A bitmap read from a stream needs that stream for its whole life, so a copy that
+            // doesn't is returned and the stream can go.
+            Bitmap bm;
+            using (Bitmap streamed = new Bitmap(mStream, false))
+            {
+                bm = new Bitmap(streamed);
+            }
             mStream.Dispose();
             return bm;
         }
