@@ -18,9 +18,9 @@ namespace MobileApp.Views
         public async void GetCountries()
         {
             var _json = Functions._DataAPI("https://api.example/" + "Base.API.php?Countries");
-            // A null body deserializes to null, so Records is then unreachable.
+            // A null body (offline) deserializes to null, and the list is then left empty.
             CountryModel objCountry = JsonConvert.DeserializeObject<CountryModel>($@"{_json}");
-            lstCountries.ItemsSource = objCountry.Records;
+            lstCountries.ItemsSource = objCountry?.Records;
         }
 
         private async void lstCountries_ItemSelected(object sender, EventArgs args)

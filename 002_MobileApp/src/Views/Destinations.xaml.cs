@@ -18,7 +18,7 @@ namespace MobileApp.Views
         {
             var _json = Functions._DataAPI("https://api.example/" + "Base.API.php?Destinations");
             DestinationModel objCountry = JsonConvert.DeserializeObject<DestinationModel>($@"{_json}");
-            lstDestinations.ItemsSource = objCountry.Records;
+            lstDestinations.ItemsSource = objCountry?.Records;
         }
 
         /// <summary>

@@ -19,7 +19,7 @@ namespace MobileApp.Views
         {
             var _json = Functions._DataAPI("https://api.example/" + "Base.API.php?Pois=" + App._RefDestinationId);
             PoiModel objCountry = JsonConvert.DeserializeObject<PoiModel>($@"{_json}");
-            lstPois.ItemsSource = objCountry.Records;
+            lstPois.ItemsSource = objCountry?.Records;
         }
 
         /// <summary>

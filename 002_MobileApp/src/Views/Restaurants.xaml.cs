@@ -18,7 +18,7 @@ namespace MobileApp.Views
         {
             var _json = Functions._DataAPI("https://api.example/" + "Base.API.php?Restaurants=" + App._RefCountryId);
             RestaurantModel objCountry = JsonConvert.DeserializeObject<RestaurantModel>($@"{_json}");
-            lstRestaurants.ItemsSource = objCountry.Records;
+            lstRestaurants.ItemsSource = objCountry?.Records;
         }
 
         /// <summary>

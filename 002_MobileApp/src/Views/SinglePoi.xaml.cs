@@ -19,6 +19,8 @@ namespace MobileApp.Views
         {
             var _json = Functions._DataAPI("https://api.example/" + "Base.API.php?Pois=" + App._RefDestinationId);
             PoiModel objCountry = JsonConvert.DeserializeObject<PoiModel>($@"{_json}");
+            // Offline, _DataAPI gives null and nothing deserializes, so the page stays empty.
+            if (objCountry == null) return;
             var _records = objCountry.Records;
             foreach (var item in _records)
             {
@@ -28,8 +30,8 @@ namespace MobileApp.Views
                     PoiModel objCountry2 = JsonConvert.DeserializeObject<PoiModel>($@"{_json}");
                     lblTitleIntroduction.Text = item.Name;
                     // The comma appears only when the description has text, e.g. "Main St" and
-                    // "Old bridge" give "Main St, Old bridge".
-                    lblDescriptionIntro1.Text = item.Street + (item.Description.Trim() != "" ?  ", " : "") + item.Description;
+                    // "Old bridge" give "Main St, Old bridge"; a missing description counts as empty.
+                    lblDescriptionIntro1.Text = item.Street + ((item.Description ?? "").Trim() != "" ?  ", " : "") + item.Description;
                     lblDescriptionIntro2.Text = "";
                     img_map.Source = ImageSource.FromUri(new Uri("https://goo.gl/maps/pwGMshd8fu2rbS3m8"));
                     // The photo URL is built from imageURL, so an empty imageURL points at the

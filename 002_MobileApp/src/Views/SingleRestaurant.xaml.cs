@@ -20,6 +20,8 @@ namespace MobileApp.Views
         {
             var _json = Functions._DataAPI("https://api.example/" + "Base.API.php?Restaurants=" + App._RefCountryId);
             RestaurantModel objCountry = JsonConvert.DeserializeObject<RestaurantModel>($@"{_json}");
+            // Offline, _DataAPI gives null and nothing deserializes, so the page stays empty.
+            if (objCountry == null) return;
             var _records = objCountry.Records;
             foreach (var item in _records)
             {
@@ -28,9 +30,8 @@ namespace MobileApp.Views
                     var _json2 = Functions._DataAPI("https://api.example/" + "Base.API.php?Restaurants");
                     RestaurantModel objCountry2 = JsonConvert.DeserializeObject<RestaurantModel>($@"{_json}");
                     lblTitleIntroduction.Text = item.Name;
-                    // A null Description would throw on Trim; empty text drops the separating
-                    // comma.
-                    lblDescriptionIntro1.Text = item.Street + (item.Description.Trim() != "" ?  ", " : "") + item.Description;
+                    // A missing or empty Description drops the separating comma.
+                    lblDescriptionIntro1.Text = item.Street + ((item.Description ?? "").Trim() != "" ?  ", " : "") + item.Description;
                     lblDescriptionIntro2.Text = "";
                     img_map.Source = ImageSource.FromUri(new Uri("https://goo.gl/maps/pwGMshd8fu2rbS3m8"));
                     // imgSingle loads from fullURL, which always prefixes the uploads path.
