@@ -28,6 +28,9 @@ namespace MobileApp.Tests
             Assert.Equal("", App._RefCountryId);
 
             Assert.Contains(elsewhere, ButtonTexts(OpenMenu("Destinations")));
+
+            StopTheApi();
+            Assert.IsType<HomeError>(OpenMenu("Countries"));
         }
 
         [Fact]
@@ -44,6 +47,9 @@ namespace MobileApp.Tests
             Assert.IsType<Restaurants>(Tap("Restaurants"));
             types.Navigation.PopAsync();
             Assert.IsType<Pois>(Tap("POIs"));
+
+            StopTheApi();
+            Assert.IsType<HomeError>(OpenMenu("Destinations"));
         }
 
         [Fact]
@@ -63,6 +69,10 @@ namespace MobileApp.Tests
             Assert.IsType<SingleRestaurant>(single);
             Assert.Equal(new[] { name, "Address", "Main 4", "16000", "Latitude", "Longtitude", "50.1", "14.4", "Good food" }, Host.Texts(single));
             Assert.Equal("https://www.travelsoft.example/agency/website/uploads/restaurants/a.png", ((UriImageSource)Host.Elements(single).OfType<FFImageLoading.Forms.CachedImage>().Single().Source).Uri.ToString());
+
+            single.Navigation.PopAsync();
+            StopTheApi();
+            Assert.IsType<HomeError>(Tap(name));
         }
 
         [Fact]
@@ -81,6 +91,10 @@ namespace MobileApp.Tests
             Page single = Tap(name);
             Assert.IsType<SinglePoi>(single);
             Assert.Equal(new[] { name, "Address", "Hill 1", "11900", "Latitude", "Longtitude", "50.09", "14.4", "Royal seat" }, Host.Texts(single));
+
+            single.Navigation.PopAsync();
+            StopTheApi();
+            Assert.IsType<HomeError>(Tap(name));
         }
 
         [Fact]
@@ -92,6 +106,13 @@ namespace MobileApp.Tests
             Page home = Current;
             home.Navigation.PushAsync(new Restaurants());
             Assert.Contains(name, ButtonTexts(Current));
+
+            StopTheApi();
+            Current.Navigation.PushAsync(new Pois());
+            Assert.IsType<HomeError>(Current);
+            App.MainPage = new MainPage();
+            Current.Navigation.PushAsync(new Restaurants());
+            Assert.IsType<HomeError>(Current);
         }
     }
 }

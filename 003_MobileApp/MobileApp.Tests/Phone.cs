@@ -39,6 +39,11 @@ namespace MobileApp.Tests
 
         public Page Current => Host.WaitForPage(App);
 
+        /// <summary>
+        /// The API goes away, as when the phone loses its connection: requests are refused.
+        /// </summary>
+        public void StopTheApi() => api.StopAsync().Wait();
+
         public Page OpenMenu(string title)
         {
             Host.TapMenu(App, Host.Menu(App).FindIndex(item => item.Title == title));

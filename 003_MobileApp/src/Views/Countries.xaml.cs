@@ -32,21 +32,34 @@ namespace MobileApp.Views
             // Add http client
             HttpClient client = new HttpClient();
 
-            // Execute the API
-            HttpResponseMessage response = await client.GetAsync(Functions._DataAPI("AllCountries"));
-            string returnArray = response.Content.ReadAsStringAsync().Result;
-
-            // Parse the data 
-            CountryModel resultParse = new CountryModel();
-            // An empty body leaves the default model, so the list shows whatever Records holds on
-            // a new CountryModel.
-            if (returnArray != "")
+            try
             {
-                resultParse = JsonConvert.DeserializeObject<CountryModel>(returnArray);
-            }
+                // Execute the API
+                HttpResponseMessage response = await client.GetAsync(Functions._DataAPI("AllCountries"));
+                string returnArray = response.Content.ReadAsStringAsync().Result;
 
-            // Save data to list
-            ListViewCountries.ItemsSource = resultParse.Records;
+                // Parse the data 
+                CountryModel resultParse = new CountryModel();
+                // An empty body leaves the default model, so the list shows whatever Records holds on
+                // a new CountryModel.
+                if (returnArray != "")
+                {
+                    resultParse = JsonConvert.DeserializeObject<CountryModel>(returnArray);
+                }
+
+                // Save data to list
+                ListViewCountries.ItemsSource = resultParse.Records;
+            }
+            catch (Exception)
+            {
+                // No connection, a timeout, a server error or a body that isn't JSON: the app's
+                // error page shows instead of the app ending.
+                Application.Current.MainPage = new HomeError();
+            }
+            finally
+            {
+                client.Dispose();
+            }
         }
 
         /// <summary>

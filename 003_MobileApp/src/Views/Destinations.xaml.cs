@@ -31,36 +31,49 @@ namespace MobileApp.Views
             string RefCountryId = App._RefCountryId;
 
             HttpClient client = new HttpClient();
-            string returnArray = "";
-            // A null or empty id means no country was chosen, which selects the all-destinations
-            // request below.
-            if (RefCountryId != null && RefCountryId != "")
+            try
             {
-                // Execute the API
-                HttpResponseMessage response = await client.GetAsync(Functions._DataAPI("AllDestinationsByCountryID"));
-                returnArray = response.Content.ReadAsStringAsync().Result;
-                // Clearing the id after use makes a later Destinations page with no country chosen
-                // fetch all destinations instead of reusing this one.
-                App._RefCountryId = "";
-            }
-            else
-            {
-                // Execute the API
-                HttpResponseMessage response = await client.GetAsync(Functions._DataAPI("AllDestinations"));
-                returnArray = response.Content.ReadAsStringAsync().Result;
-            }
+                string returnArray = "";
+                // A null or empty id means no country was chosen, which selects the all-destinations
+                // request below.
+                if (RefCountryId != null && RefCountryId != "")
+                {
+                    // Execute the API
+                    HttpResponseMessage response = await client.GetAsync(Functions._DataAPI("AllDestinationsByCountryID"));
+                    returnArray = response.Content.ReadAsStringAsync().Result;
+                    // Clearing the id after use makes a later Destinations page with no country chosen
+                    // fetch all destinations instead of reusing this one.
+                    App._RefCountryId = "";
+                }
+                else
+                {
+                    // Execute the API
+                    HttpResponseMessage response = await client.GetAsync(Functions._DataAPI("AllDestinations"));
+                    returnArray = response.Content.ReadAsStringAsync().Result;
+                }
 
-            // Parse the data 
-            DestinationModel resultParse = new DestinationModel();
-            // An empty response keeps the default model rather than passing an empty string to the
-            // deserializer.
-            if (returnArray != "")
-            {
-                resultParse = JsonConvert.DeserializeObject<DestinationModel>(returnArray);
-            }
+                // Parse the data 
+                DestinationModel resultParse = new DestinationModel();
+                // An empty response keeps the default model rather than passing an empty string to the
+                // deserializer.
+                if (returnArray != "")
+                {
+                    resultParse = JsonConvert.DeserializeObject<DestinationModel>(returnArray);
+                }
 
-            // Save data to list
-            ListViewDestinations.ItemsSource = resultParse.Records;
+                // Save data to list
+                ListViewDestinations.ItemsSource = resultParse.Records;
+            }
+            catch (Exception)
+            {
+                // No connection, a timeout, a server error or a body that isn't JSON: the app's
+                // error page shows instead of the app ending.
+                Application.Current.MainPage = new HomeError();
+            }
+            finally
+            {
+                client.Dispose();
+            }
         }
 
         /// <summary>

@@ -30,33 +30,46 @@ namespace MobileApp.Views
             string RefDestinationId = App._RefDestinationId;
             HttpClient client = new HttpClient();
             
-            string returnArray="";
-
-            if (RefDestinationId != null && RefDestinationId != "")
+            try
             {
-                // Get the POIs fronm the database based on the destination
-                var response = await client.GetAsync(Functions._DataAPI("AllPoisByDestinationID"));
-                
-                returnArray = response.Content.ReadAsStringAsync().Result;
-            } else {
-                // Get all the POIs from the database
-                var response = await client.GetAsync(Functions._DataAPI("AllPois"));
-                returnArray = response.Content.ReadAsStringAsync().Result;
+                string returnArray="";
+
+                if (RefDestinationId != null && RefDestinationId != "")
+                {
+                    // Get the POIs fronm the database based on the destination
+                    var response = await client.GetAsync(Functions._DataAPI("AllPoisByDestinationID"));
+
+                    returnArray = response.Content.ReadAsStringAsync().Result;
+                } else {
+                    // Get all the POIs from the database
+                    var response = await client.GetAsync(Functions._DataAPI("AllPois"));
+                    returnArray = response.Content.ReadAsStringAsync().Result;
+                }
+
+                // Parse the API result
+                var resultParse = new PoiModel();
+
+                // If record found
+                if (returnArray != "")
+                {
+                    // An empty response leaves an empty model, so the list binds to its default
+                    // Records.
+                    resultParse = JsonConvert.DeserializeObject<PoiModel>(returnArray);
+                }
+
+                // Bind the data to the list
+                ListViewPois.ItemsSource = resultParse.Records;
             }
-
-            // Parse the API result
-            var resultParse = new PoiModel();
-
-            // If record found
-            if (returnArray != "")
+            catch (Exception)
             {
-                // An empty response leaves an empty model, so the list binds to its default
-                // Records.
-                resultParse = JsonConvert.DeserializeObject<PoiModel>(returnArray);
+                // No connection, a timeout, a server error or a body that isn't JSON: the app's
+                // error page shows instead of the app ending.
+                Application.Current.MainPage = new HomeError();
             }
-
-            // Bind the data to the list
-            ListViewPois.ItemsSource = resultParse.Records;
+            finally
+            {
+                client.Dispose();
+            }
         }
 
         private async void PoitButtonClicked(object sender, EventArgs args)

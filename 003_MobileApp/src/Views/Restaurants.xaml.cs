@@ -30,28 +30,41 @@ namespace MobileApp.Views
 
             HttpClient client = new HttpClient();
 
-            string returnArray = "";
-
-            // Both null and an empty string count as "no destination selected" and load every
-            // restaurant.
-            if (RefDestinationId != null && RefDestinationId != "")
+            try
             {
-                HttpResponseMessage response = await client.GetAsync(Functions._DataAPI("AllRestaurantsByDestinationID"));
-                returnArray = response.Content.ReadAsStringAsync().Result;
+                string returnArray = "";
+
+                // Both null and an empty string count as "no destination selected" and load every
+                // restaurant.
+                if (RefDestinationId != null && RefDestinationId != "")
+                {
+                    HttpResponseMessage response = await client.GetAsync(Functions._DataAPI("AllRestaurantsByDestinationID"));
+                    returnArray = response.Content.ReadAsStringAsync().Result;
+                }
+                else
+                {
+                    HttpResponseMessage response = await client.GetAsync(Functions._DataAPI("AllRestaurants"));
+                    returnArray = response.Content.ReadAsStringAsync().Result;
+                }
+
+                RestaurantModel resultParse = new RestaurantModel();
+                // An empty response body leaves a new RestaurantModel in place of a deserialized one.
+                if (returnArray != "") {
+                    resultParse = JsonConvert.DeserializeObject<RestaurantModel>(returnArray);
+                }
+
+                ListViewRestaurants.ItemsSource = resultParse.Records;
             }
-            else
+            catch (Exception)
             {
-                HttpResponseMessage response = await client.GetAsync(Functions._DataAPI("AllRestaurants"));
-                returnArray = response.Content.ReadAsStringAsync().Result;
+                // No connection, a timeout, a server error or a body that isn't JSON: the app's
+                // error page shows instead of the app ending.
+                Application.Current.MainPage = new HomeError();
             }
-
-            RestaurantModel resultParse = new RestaurantModel();
-            // An empty response body leaves a new RestaurantModel in place of a deserialized one.
-            if (returnArray != "") {
-                resultParse = JsonConvert.DeserializeObject<RestaurantModel>(returnArray);
+            finally
+            {
+                client.Dispose();
             }
-
-            ListViewRestaurants.ItemsSource = resultParse.Records;
         }
         private async void RestaurantButtonClicked(object sender, EventArgs args)
         {

@@ -1,5 +1,6 @@
 using MobileApp.Model;
 using Newtonsoft.Json;
+using System;
 using System.Net.Http;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -22,19 +23,32 @@ namespace MobileApp.Views
         {
             string RefPoiId = App._RefPoiId;
             HttpClient client = new HttpClient();
-            var returnArray = await client.GetAsync(Functions._DataAPI("OnePoi"));
-            var responseString = returnArray.Content.ReadAsStringAsync().Result;
-
-
-            var resultParse = new PoiModel();
-            // An empty body keeps the blank PoiModel, so the list shows whatever its default
-            // Records holds.
-            if (responseString != "")
+            try
             {
-                resultParse = JsonConvert.DeserializeObject<PoiModel>(responseString);
+                var returnArray = await client.GetAsync(Functions._DataAPI("OnePoi"));
+                var responseString = returnArray.Content.ReadAsStringAsync().Result;
+
+
+                var resultParse = new PoiModel();
+                // An empty body keeps the blank PoiModel, so the list shows whatever its default
+                // Records holds.
+                if (responseString != "")
+                {
+                    resultParse = JsonConvert.DeserializeObject<PoiModel>(responseString);
+                }
+                // Each record becomes one card from the XAML item template.
+                SinglePoiView.ItemsSource = resultParse.Records;
             }
-            // Each record becomes one card from the XAML item template.
-            SinglePoiView.ItemsSource = resultParse.Records;
+            catch (Exception)
+            {
+                // No connection, a timeout, a server error or a body that isn't JSON: the app's
+                // error page shows instead of the app ending.
+                Application.Current.MainPage = new HomeError();
+            }
+            finally
+            {
+                client.Dispose();
+            }
         }
 
     }

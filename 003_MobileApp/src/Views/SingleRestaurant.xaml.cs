@@ -28,21 +28,34 @@ namespace MobileApp.Views
             string RefRestaurantId = App._RefRestaurantId;
             
             HttpClient client = new HttpClient();
-            var response = await client.GetAsync(Functions._DataAPI("OneRestaurant"));
-
-            // Blocking on .Result is done after the await, so the response body is read
-            // synchronously on the calling thread before parsing.
-            var returnArray = response.Content.ReadAsStringAsync().Result;
-                
-            RestaurantModel resultParse = new RestaurantModel();
-            // An empty body leaves the new RestaurantModel in place, so Records is whatever that
-            // model starts with.
-            if (returnArray != "")
+            try
             {
-                resultParse = JsonConvert.DeserializeObject<RestaurantModel>(returnArray);
-            }
+                var response = await client.GetAsync(Functions._DataAPI("OneRestaurant"));
 
-            SingleRestaurantView.ItemsSource = resultParse.Records;
+                // Blocking on .Result is done after the await, so the response body is read
+                // synchronously on the calling thread before parsing.
+                var returnArray = response.Content.ReadAsStringAsync().Result;
+
+                RestaurantModel resultParse = new RestaurantModel();
+                // An empty body leaves the new RestaurantModel in place, so Records is whatever that
+                // model starts with.
+                if (returnArray != "")
+                {
+                    resultParse = JsonConvert.DeserializeObject<RestaurantModel>(returnArray);
+                }
+
+                SingleRestaurantView.ItemsSource = resultParse.Records;
+            }
+            catch (Exception)
+            {
+                // No connection, a timeout, a server error or a body that isn't JSON: the app's
+                // error page shows instead of the app ending.
+                Application.Current.MainPage = new HomeError();
+            }
+            finally
+            {
+                client.Dispose();
+            }
         }
     }
 }
