@@ -1,6 +1,7 @@
 using MySql.Data.MySqlClient;
 using System;
 using System.Data;
+using System.Globalization;
 using System.Windows.Forms;
 using AgencySystem.Properties;
 using AgencySystem.TestingPage;
@@ -53,6 +54,14 @@ namespace AgencySystem
                     /// Using this for refreshing Status Label
                 }
             }
+        }
+        /// <summary>
+        /// Reads a latitude or longitude whose decimal separator is a dot or a comma, the same
+        /// whatever the machine's locale: "50.1025094" and "50,1025094" both give 50.1025094.
+        /// </summary>
+        protected static double CoordinateFromText(string text)
+        {
+            return Convert.ToDouble(text.Replace(",", "."), CultureInfo.InvariantCulture);
         }
         public static void ConnectionToDatabaseClose()
         {

@@ -1,7 +1,6 @@
 using MySql.Data.MySqlClient;
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 
 namespace AgencySystem
 {
@@ -252,8 +251,8 @@ namespace AgencySystem
                 command.Parameters.AddWithValue("@Street", POItreetName);
                 command.Parameters.AddWithValue("@StreetNumber", POItreetNumber);
                 command.Parameters.AddWithValue("@Postcode", POIPostcode);
-                command.Parameters.AddWithValue("@Latitude", Convert.ToDouble(POILatitude.Replace(",", "."), CultureInfo.InvariantCulture));
-                command.Parameters.AddWithValue("@Longtitude", Convert.ToDouble(POILongtitude.Replace(",", "."), CultureInfo.InvariantCulture));
+                command.Parameters.AddWithValue("@Latitude", CoordinateFromText(POILatitude));
+                command.Parameters.AddWithValue("@Longtitude", CoordinateFromText(POILongtitude));
 
                 result=command.ExecuteNonQuery();
 
@@ -310,10 +309,9 @@ namespace AgencySystem
                 command.Parameters.AddWithValue("@Street", POItreetName);
                 command.Parameters.AddWithValue("@StreetNumber", POItreetNumber);
                 command.Parameters.AddWithValue("@Postcode", POIPostcode);
-                // As in AddPOI, a dot or a comma is the decimal separator whatever the locale; a
-                // bad value aborts the whole update.
-                command.Parameters.AddWithValue("@Latitude", Convert.ToDouble(POILatitude.Replace(",", "."), CultureInfo.InvariantCulture));
-                command.Parameters.AddWithValue("@Longtitude", Convert.ToDouble(POILongtitude.Replace(",", "."), CultureInfo.InvariantCulture));
+                // A bad coordinate aborts the whole update.
+                command.Parameters.AddWithValue("@Latitude", CoordinateFromText(POILatitude));
+                command.Parameters.AddWithValue("@Longtitude", CoordinateFromText(POILongtitude));
 
                 result=command.ExecuteNonQuery();
 

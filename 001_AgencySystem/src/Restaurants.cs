@@ -1,7 +1,6 @@
 using MySql.Data.MySqlClient;
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 
 namespace AgencySystem
 {
@@ -190,10 +189,8 @@ namespace AgencySystem
                 command.Parameters.AddWithValue("@Street", restaurantStreetName);
                 command.Parameters.AddWithValue("@StreetNumber", restaurantStreetNumber);
                 command.Parameters.AddWithValue("@Postcode", restaurantPostcode);
-                // A dot or a comma is the decimal separator whatever the machine's locale, so
-                // "50.1025094" and "50,1025094" both read as 50.1025094.
-                command.Parameters.AddWithValue("@Latitude", Convert.ToDouble(restaurantLatitude.Replace(",", "."), CultureInfo.InvariantCulture));
-                command.Parameters.AddWithValue("@Longtitude", Convert.ToDouble(restaurantLongtitude.Replace(",", "."), CultureInfo.InvariantCulture));
+                command.Parameters.AddWithValue("@Latitude", CoordinateFromText(restaurantLatitude));
+                command.Parameters.AddWithValue("@Longtitude", CoordinateFromText(restaurantLongtitude));
                 command.Parameters.AddWithValue("@imageURL", Convert.ToString(restaurantCoverImage));
                 // The parameter name is lower case while the SQL uses @Recommended; MySql.Data
                 // matches parameter names without regard to case, so the two are bound together.
@@ -250,8 +247,8 @@ namespace AgencySystem
                 command.Parameters.AddWithValue("@Street", restaurantStreetName);
                 command.Parameters.AddWithValue("@StreetNumber", restaurantStreetNumber);
                 command.Parameters.AddWithValue("@Postcode", restaurantPostcode);
-                command.Parameters.AddWithValue("@Latitude", Convert.ToDouble(restaurantLatitude.Replace(",", "."), CultureInfo.InvariantCulture));
-                command.Parameters.AddWithValue("@Longtitude", Convert.ToDouble(restaurantLongtitude.Replace(",", "."), CultureInfo.InvariantCulture));
+                command.Parameters.AddWithValue("@Latitude", CoordinateFromText(restaurantLatitude));
+                command.Parameters.AddWithValue("@Longtitude", CoordinateFromText(restaurantLongtitude));
                 command.Parameters.AddWithValue("@imageURL", Convert.ToString(restaurantCoverImage));
                 command.Parameters.AddWithValue("@recommended", Convert.ToBoolean(restaurantRecommended));
                 result = command.ExecuteNonQuery();
