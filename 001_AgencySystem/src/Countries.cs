@@ -33,16 +33,16 @@ namespace AgencySystem
                 cmd.CommandText = @"SELECT * FROM countries ORDER BY Name ASC";
                 using (MySqlDataReader rdr = cmd.ExecuteReader())
                 {
-                    var Countriesw = new List<Countries>();
+                    var Countries = new List<Countries>();
                     while (rdr.Read())
                     {
-                        Countriesw.Add(new Countries
+                        Countries.Add(new Countries
                         {
                             Id = Convert.ToInt32(rdr["Id"]),
                             Name = rdr["Name"].ToString()
                         });
                     }
-                    Country = Countriesw.ToArray();
+                    Country = Countries.ToArray();
                 }
             }
             catch (Exception ex)

@@ -259,7 +259,7 @@ namespace AgencySystem
         /// </summary>
         public static int GetCountryIdByDestinationId(int destinationId)
         {
-            int TotalStores = 0;
+            int CountryId = 0;
             try
             {
                 ConnectionToDatabaseOpen();
@@ -271,7 +271,7 @@ namespace AgencySystem
                 {
                     while (rdr.Read())
                     {
-                        TotalStores = Convert.ToInt32(rdr["countryId"]);
+                        CountryId = Convert.ToInt32(rdr["countryId"]);
                     }
                 }
             }
@@ -283,7 +283,7 @@ namespace AgencySystem
             {
                 ConnectionToDatabaseClose();
             }
-            return TotalStores;
+            return CountryId;
         }
         #endregion
     }

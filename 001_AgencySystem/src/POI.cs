@@ -227,14 +227,14 @@ namespace AgencySystem
         /// <param name="POIDestinationId">POIDestinationId</param>
         /// <param name="POITypeId">POITypeId</param>
         /// <param name="POIName">POIName</param>
-        /// <param name="POItreetName">POIStreetName</param>
-        /// <param name="POItreetNumber">POIStreetNumber</param>
+        /// <param name="POIStreetName">POIStreetName</param>
+        /// <param name="POIStreetNumber">POIStreetNumber</param>
         /// <param name="POIPostcode">POIPostcode</param>
         /// <param name="POILatitude">POILatitude</param>
         /// <param name="POILongtitude">POILongtitude</param>
         /// <param name="POIDescription">POIDescription</param>
         /// <returns></returns>
-        public static int AddPOI(int POIDestinationId, int POITypeId, string POIName, string POItreetName, string POItreetNumber, string POIPostcode, string POILatitude, string POILongtitude, string POIDescription)
+        public static int AddPOI(int POIDestinationId, int POITypeId, string POIName, string POIStreetName, string POIStreetNumber, string POIPostcode, string POILatitude, string POILongtitude, string POIDescription)
         {
             // 0 on failure; 1 when the row is inserted.
             int result = 0;
@@ -248,8 +248,8 @@ namespace AgencySystem
                 command.Parameters.AddWithValue("@typeId", POITypeId);
                 command.Parameters.AddWithValue("@Name", POIName);
                 command.Parameters.AddWithValue("@Description", POIDescription);
-                command.Parameters.AddWithValue("@Street", POItreetName);
-                command.Parameters.AddWithValue("@StreetNumber", POItreetNumber);
+                command.Parameters.AddWithValue("@Street", POIStreetName);
+                command.Parameters.AddWithValue("@StreetNumber", POIStreetNumber);
                 command.Parameters.AddWithValue("@Postcode", POIPostcode);
                 command.Parameters.AddWithValue("@Latitude", CoordinateFromText(POILatitude));
                 command.Parameters.AddWithValue("@Longtitude", CoordinateFromText(POILongtitude));
@@ -282,14 +282,14 @@ namespace AgencySystem
         /// <param name="POIDestinationId">POIDestinationId</param>
         /// <param name="POITypeId">POITypeId</param>
         /// <param name="POIName">POIName</param>
-        /// <param name="POItreetName">POIStreetName</param>
-        /// <param name="POItreetNumber">POIStreetNumber</param>
+        /// <param name="POIStreetName">POIStreetName</param>
+        /// <param name="POIStreetNumber">POIStreetNumber</param>
         /// <param name="POIPostcode">POIPostcode</param>
         /// <param name="POILatitude">POILatitude</param>
         /// <param name="POILongtitude">POILongtitude</param>
         /// <param name="POIDescription">POIDescription</param>
         /// <returns></returns>
-        public static int EditPOI(int POIId, int POIDestinationId, int POITypeId, string POIName, string POItreetName, string POItreetNumber, string POIPostcode, string POILatitude, string POILongtitude, string POIDescription)
+        public static int EditPOI(int POIId, int POIDestinationId, int POITypeId, string POIName, string POIStreetName, string POIStreetNumber, string POIPostcode, string POILatitude, string POILongtitude, string POIDescription)
         {
             // Rows affected: 0 when no POI has this id or the update failed.
             int result = 0;
@@ -306,8 +306,8 @@ namespace AgencySystem
                 command.Parameters.AddWithValue("@typeId", POITypeId);
                 command.Parameters.AddWithValue("@Name", POIName);
                 command.Parameters.AddWithValue("@Description", POIDescription);
-                command.Parameters.AddWithValue("@Street", POItreetName);
-                command.Parameters.AddWithValue("@StreetNumber", POItreetNumber);
+                command.Parameters.AddWithValue("@Street", POIStreetName);
+                command.Parameters.AddWithValue("@StreetNumber", POIStreetNumber);
                 command.Parameters.AddWithValue("@Postcode", POIPostcode);
                 // A bad coordinate aborts the whole update.
                 command.Parameters.AddWithValue("@Latitude", CoordinateFromText(POILatitude));
