@@ -129,8 +129,7 @@ namespace AgencySystem
         private static Bitmap ByteToImage(byte[] blob)
         {
             MemoryStream mStream = new MemoryStream();
-            byte[] pData = blob;
-            mStream.Write(pData, 0, Convert.ToInt32(pData.Length));
+            mStream.Write(blob, 0, blob.Length);
             // A bitmap read from a stream needs that stream for its whole life, so a copy that
             // doesn't is returned and the stream can go.
             Bitmap bm;

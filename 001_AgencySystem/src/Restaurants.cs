@@ -191,10 +191,10 @@ namespace AgencySystem
                 command.Parameters.AddWithValue("@Postcode", restaurantPostcode);
                 command.Parameters.AddWithValue("@Latitude", CoordinateFromText(restaurantLatitude));
                 command.Parameters.AddWithValue("@Longtitude", CoordinateFromText(restaurantLongtitude));
-                command.Parameters.AddWithValue("@imageURL", Convert.ToString(restaurantCoverImage));
+                command.Parameters.AddWithValue("@imageURL", restaurantCoverImage);
                 // The parameter name is lower case while the SQL uses @Recommended; MySql.Data
                 // matches parameter names without regard to case, so the two are bound together.
-                command.Parameters.AddWithValue("@recommended", Convert.ToBoolean(restaurantRecommended));
+                command.Parameters.AddWithValue("@recommended", restaurantRecommended);
                 result = command.ExecuteNonQuery();
 
                 DefaultScreen.StatusLabel.Text = System.DateTime.Now.ToString() + " - " + AgencySystem.Properties.Resources.RestaurantAddedSuccessfully; /*Text v statusu*/
@@ -249,8 +249,8 @@ namespace AgencySystem
                 command.Parameters.AddWithValue("@Postcode", restaurantPostcode);
                 command.Parameters.AddWithValue("@Latitude", CoordinateFromText(restaurantLatitude));
                 command.Parameters.AddWithValue("@Longtitude", CoordinateFromText(restaurantLongtitude));
-                command.Parameters.AddWithValue("@imageURL", Convert.ToString(restaurantCoverImage));
-                command.Parameters.AddWithValue("@recommended", Convert.ToBoolean(restaurantRecommended));
+                command.Parameters.AddWithValue("@imageURL", restaurantCoverImage);
+                command.Parameters.AddWithValue("@recommended", restaurantRecommended);
                 result = command.ExecuteNonQuery();
 
                 // Shown even when 0 rows matched.
