@@ -58,17 +58,14 @@ namespace AgencySystem
             List<string> availableCountries = new List<string>();
             availableCountries.Add("-");
 
-            CountriesLayout.Countries[] countriesList = null;
-            countriesList = CountriesLayout.GetCountriesFromDB();
+            CountriesLayout.Countries[] countriesList = CountriesLayout.GetCountriesFromDB();
             if (countriesList != null)
             {
                 foreach (CountriesLayout.Countries temp in countriesList)
                 {
-                    string tempString = null;
                     // Each entry has the form "Id-Name", for example "3-Italy". The id before the
                     // first dash is what a caller can split out.
-                    tempString += temp.Id.ToString() + "-" + temp.Name;
-                    availableCountries.Add(tempString);
+                    availableCountries.Add(temp.Id.ToString() + "-" + temp.Name);
                 }
             }
 
@@ -84,16 +81,13 @@ namespace AgencySystem
             List<string> availableDestinations = new List<string>();
             availableDestinations.Add("-");
 
-            DestinationsLayout.Destinations[] destinationsList = null;
-            destinationsList = DestinationsLayout.GetDestinationsFromDB();
+            DestinationsLayout.Destinations[] destinationsList = DestinationsLayout.GetDestinationsFromDB();
             if (destinationsList != null)
             {
                 foreach (DestinationsLayout.Destinations temp in destinationsList)
                 {
-                    string tempString = null;
                     // Each entry has the form "Id-Name", for example "12-Rome".
-                    tempString += temp.Id.ToString() + "-" + temp.Name;
-                    availableDestinations.Add(tempString);
+                    availableDestinations.Add(temp.Id.ToString() + "-" + temp.Name);
                 }
             }
 
@@ -109,16 +103,13 @@ namespace AgencySystem
             List<string> availablePOI = new List<string>();
             availablePOI.Add("-");
 
-            POILayout.POITypes[] typesList = null;
-            typesList = POILayout.GetPOITypeFromDB();
+            POILayout.POITypes[] typesList = POILayout.GetPOITypeFromDB();
             if (typesList != null)
             {
                 foreach (POILayout.POITypes temp in typesList)
                 {
-                    string tempString = null;
                     // Each entry has the form "Id-Type name".
-                    tempString += temp.Id.ToString() + "-" + temp.Name;
-                    availablePOI.Add(tempString);
+                    availablePOI.Add(temp.Id.ToString() + "-" + temp.Name);
                 }
             }
 
@@ -136,7 +127,6 @@ namespace AgencySystem
             destinationName.BackColor = new Color();
 
             string temp = countryDestination.Text;
-            string[] tempParts = temp.Split('-');
             // "-" is the placeholder that the Generate lists put first, so an exact "-" means
             // nothing was chosen. Real entries have the form "Id-Name" and never equal "-".
             if (temp == "-")
@@ -177,9 +167,7 @@ namespace AgencySystem
             POIDescription.BackColor = new Color();
 
             string temp = POIDestination.Text;
-            string[] tempParts = temp.Split('-');
             string temp2 = POIType.Text;
-            string[] temp2Parts = temp2.Split('-');
 
             int checkPostcodeInt;
             double lat;
@@ -257,9 +245,9 @@ namespace AgencySystem
                 // swapped for commas so "41.9" becomes "41,9" for a comma-decimal culture, and the
                 // text is parsed again. A box that still fails, such as one left empty, is refused.
                 bool isValidLat = Double.TryParse(POILatitude.Text, out lat);
-                if (!isValidLat) { string tempString = POILatitude.Text; tempString = tempString.Replace(".", ","); POILatitude.Text = tempString; isValidLat = Double.TryParse(POILatitude.Text, out lat); }
+                if (!isValidLat) { POILatitude.Text = POILatitude.Text.Replace(".", ","); isValidLat = Double.TryParse(POILatitude.Text, out lat); }
                 bool isValidLon = Double.TryParse(POILongtitude.Text, out lon);
-                if (!isValidLon) { string tempString = POILongtitude.Text; tempString = tempString.Replace(".", ","); POILongtitude.Text = tempString; isValidLon = Double.TryParse(POILongtitude.Text, out lon); }
+                if (!isValidLon) { POILongtitude.Text = POILongtitude.Text.Replace(".", ","); isValidLon = Double.TryParse(POILongtitude.Text, out lon); }
                 if (!isValidLat || !isValidLon)
                 {
                     (isValidLat ? POILongtitude : POILatitude).BackColor = Color.FromArgb(255, 232, 232);
@@ -289,7 +277,6 @@ namespace AgencySystem
             restaurantDescription.BackColor = new Color();
 
             string temp = restaurantDestination.Text;
-            string[] tempParts = temp.Split('-');
             int checkPostcodeInt;
 
             // The checks stop at the first failure, in order: destination, name, street, number,
@@ -360,9 +347,9 @@ namespace AgencySystem
                 // rewritten as "12,5" in the box itself, and the box is parsed again. A box that
                 // still fails, such as one left empty, is refused.
                 bool isValidLat = Double.TryParse(restaurantLatitude.Text, out lat);
-                if (!isValidLat) { string tempString = restaurantLatitude.Text; tempString = tempString.Replace(".", ","); restaurantLatitude.Text = tempString; isValidLat = Double.TryParse(restaurantLatitude.Text, out lat); }
+                if (!isValidLat) { restaurantLatitude.Text = restaurantLatitude.Text.Replace(".", ","); isValidLat = Double.TryParse(restaurantLatitude.Text, out lat); }
                 bool isValidLon = Double.TryParse(restaurantLongtitude.Text, out lon);
-                if (!isValidLon) { string tempString = restaurantLongtitude.Text; tempString = tempString.Replace(".", ","); restaurantLongtitude.Text = tempString; isValidLon = Double.TryParse(restaurantLongtitude.Text, out lon); }
+                if (!isValidLon) { restaurantLongtitude.Text = restaurantLongtitude.Text.Replace(".", ","); isValidLon = Double.TryParse(restaurantLongtitude.Text, out lon); }
                 if (!isValidLat || !isValidLon)
                 {
                     (isValidLat ? restaurantLongtitude : restaurantLatitude).BackColor = Color.FromArgb(255, 232, 232);
