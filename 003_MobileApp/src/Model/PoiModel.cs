@@ -36,9 +36,7 @@ namespace MobileApp.Model
         {
             get
             {
-                string tmpImage;
-                tmpImage = "poitype" + typeId.ToString() + ".png";
-                return tmpImage;
+                return "poitype" + typeId.ToString() + ".png";
             }
         }
 
@@ -61,9 +59,7 @@ namespace MobileApp.Model
         {
             get
             {
-                string tmpStreetAddress;
-                tmpStreetAddress = Street + " " + StreetNumber;
-                return tmpStreetAddress;
+                return Street + " " + StreetNumber;
             }
         }
 
@@ -94,9 +90,7 @@ namespace MobileApp.Model
         {
             get
             {
-                string tmpUrl;
-                tmpUrl = "https://www.travelsoft.example/agency/website/uploads/" + imageURL;
-                return tmpUrl;
+                return "https://www.travelsoft.example/agency/website/uploads/" + imageURL;
             }
         }
 
@@ -111,9 +105,7 @@ namespace MobileApp.Model
         {
             get
             {
-                string tmpImage;
-                tmpImage = "recommended" + Recommended.ToString() + ".png";
-                return tmpImage;
+                return "recommended" + Recommended.ToString() + ".png";
             }
         }
     }

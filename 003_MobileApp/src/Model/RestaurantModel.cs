@@ -42,9 +42,7 @@ namespace MobileApp.Model
         {
             get
             {
-                string tmpStreetAddress;
-                tmpStreetAddress = Street + " " + StreetNumber;
-                return tmpStreetAddress;
+                return Street + " " + StreetNumber;
             }
         }
 
@@ -67,9 +65,7 @@ namespace MobileApp.Model
         {
             get
             {
-                string tmpGPS;
-                tmpGPS = "GPS: Lat " + Latitude.ToString() + " Long " + Longtitude.ToString();
-                return tmpGPS;
+                return "GPS: Lat " + Latitude.ToString() + " Long " + Longtitude.ToString();
             }
         }
 
@@ -83,9 +79,7 @@ namespace MobileApp.Model
         {
             get
             {
-                string tmpUrl;
-                tmpUrl = "https://www.travelsoft.example/agency/website/uploads/" + imageURL;
-                return tmpUrl;
+                return "https://www.travelsoft.example/agency/website/uploads/" + imageURL;
             }
         }
 
@@ -100,9 +94,7 @@ namespace MobileApp.Model
         {
             get
             {
-                string tmpImage;
-                tmpImage = "recommended" + Recommended.ToString() + ".png";
-                return tmpImage;
+                return "recommended" + Recommended.ToString() + ".png";
             }
         }
     }

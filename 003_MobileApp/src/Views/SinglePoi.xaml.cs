@@ -21,7 +21,6 @@ namespace MobileApp.Views
 
         public async void GetPoi()
         {
-            string RefPoiId = App._RefPoiId;
             HttpClient client = new HttpClient();
             try
             {

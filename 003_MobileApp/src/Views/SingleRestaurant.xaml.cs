@@ -24,9 +24,6 @@ namespace MobileApp.Views
         /// </summary>
         public async void GetRestaurant()
         {
-            // RefRestaurantId is read but not passed to the request.
-            string RefRestaurantId = App._RefRestaurantId;
-            
             HttpClient client = new HttpClient();
             try
             {

@@ -24,8 +24,7 @@ namespace MobileApp.Views
             // The JSON uses single quotes, which Json.NET accepts; string ids such as '1' are
             // converted to the int Id property.
             var content = "{'records':[{'Id':'1','Name':'Restaurants'},{'Id':'2','Name':'POIs'}]}";
-            TypesModel obj = new TypesModel();
-            obj = JsonConvert.DeserializeObject<TypesModel>(content);
+            TypesModel obj = JsonConvert.DeserializeObject<TypesModel>(content);
             // Each record's Name becomes the button text and its Id the command parameter read in
             // TypesButtonClicked.
             ListViewTypes.ItemsSource = obj.Records;
