@@ -24,8 +24,8 @@ namespace MobileApp.Views
             HttpClient client = new HttpClient();
             try
             {
-                var returnArray = await client.GetAsync(Functions._DataAPI("OnePoi"));
-                var responseString = returnArray.Content.ReadAsStringAsync().Result;
+                var response = await client.GetAsync(Functions._DataAPI("OnePoi"));
+                var responseString = response.Content.ReadAsStringAsync().Result;
 
 
                 var resultParse = new PoiModel();
